@@ -35,16 +35,16 @@ namespace Tekken7Toolkit.Assistance
             {
                 // Each missing file is skipped on its own, so the page still renders, just without
                 // that script or style.
-                if (File.Exists("web\\functionality.js"))
+                if (File.Exists(Path.Combine("web", "functionality.js")))
                 {
                     code.AppendLine("<script>");
-                    code.AppendLine(File.ReadAllText("web\\functionality.js"));
+                    code.AppendLine(File.ReadAllText(Path.Combine("web", "functionality.js")));
                     code.AppendLine("</script>");
                 }
-                if (File.Exists("web\\run_prettify.js"))
+                if (File.Exists(Path.Combine("web", "run_prettify.js")))
                 {
                     code.AppendLine("<script>");
-                    code.AppendLine(File.ReadAllText("web\\run_prettify.js"));
+                    code.AppendLine(File.ReadAllText(Path.Combine("web", "run_prettify.js")));
                     code.AppendLine("</script>");
                 }
                 if (File.Exists(css_path))

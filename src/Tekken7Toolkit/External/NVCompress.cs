@@ -26,6 +26,11 @@ namespace Tekken7Toolkit.External
         // should be .dds output files
         public static void ExecuteNV(string options, string infile, string outfile)
         {
+            if (!NVCompressExists())
+            {
+                Console.WriteLine("{0} is missing.", NVCompressPath);
+                return;
+            }
             var nvProcess = new Process();
             nvProcess.StartInfo.FileName = NVCompressPath;
             nvProcess.StartInfo.Arguments = string.Format("{0} \"{1}\" \"{2}\"", options, infile, outfile);
