@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using Tekken7Toolkit.Assistance;
 using Tekken7Toolkit.IO;
 using Xunit;
@@ -71,6 +72,8 @@ public class VisualizeTests
         var page = VisualizeGenerator.InsertCodePrettifier("int a;", Path.Combine("web", "prettify.css"));
 
         Assert.Contains("<meta charset=\"UTF-8\">" + Environment.NewLine + "<script>" + Environment.NewLine + File.ReadAllText(Path.Combine("web", "run_prettify.js")), page);
+        // A "</script>" inside the inlined script would end it early and show the rest as text.
+        Assert.Single(Regex.Matches(page, "</script>"));
         Assert.Contains("<style>" + Environment.NewLine + File.ReadAllText(Path.Combine("web", "prettify.css")), page);
         Assert.Contains("<pre class=\"prettyprint\" id=\"code\">" + Environment.NewLine + "int a;", page);
     }
