@@ -34,14 +34,15 @@ namespace Tekken7Toolkit.Management
                 return false;
             }
 
+            string firstLine = lines[0].Trim();
             Version version;
-            if (!Version.TryParse(lines[0].Trim(), out version))
+            if (!Version.TryParse(firstLine, out version))
             {
-                Debug.PrefixLog("VersionControl", "The update server gave no version: " + lines[0]);
+                Debug.PrefixLog("VersionControl", "The update server gave no version: " + firstLine);
                 return false;
             }
 
-            ServerVersion = lines[0].Trim();
+            ServerVersion = firstLine;
             Changelog = string.Join(Environment.NewLine, lines.Skip(1)).Trim();
             return version > Assembly.GetExecutingAssembly().GetName().Version;
         }
