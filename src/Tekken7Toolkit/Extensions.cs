@@ -42,7 +42,7 @@ namespace Tekken7Toolkit
 
         public static bool GenerateFolderPathFromFileName(string fileName)
         {
-            string dirName = Path.GetDirectoryName(fileName);
+            string dirName = Path.GetDirectoryName(Path.GetFullPath(fileName));
             string dirPath = Path.GetFullPath(dirName);
 
             // CreateDirectory does nothing if the folder already exists, so calling this
@@ -163,8 +163,6 @@ namespace Tekken7Toolkit
                     yield return i;
                 }
             }
-
-            yield return 0;
         }
         public static uint GetMagicNumber(byte[] data)
         {
@@ -324,8 +322,10 @@ namespace Tekken7Toolkit
     Color NewColor)
         {
             Bitmap image = new System.Drawing.Bitmap(inputImage.Width, inputImage.Height);
-            Graphics g = Graphics.FromImage(image);
-            g.DrawImage(inputImage, 0, 0);
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                g.DrawImage(inputImage, 0, 0);
+            }
 
             for (int y = 0; y < image.Height; ++y)
             {

@@ -14,7 +14,7 @@ public class ExtensionsTests
     {
         Assert.Equal(new[] { 0, 1 }, new byte[] { 1, 1, 1 }.Locate(new byte[] { 1, 1 }));
         Assert.Empty(new byte[] { 1, 2, 3 }.Locate(new byte[] { 3, 4 }));
-        Assert.Equal(new uint[] { 0, 2 }, Extensions.PatternAt(new byte[] { 1, 2, 1, 2 }, new byte[] { 1, 2 }).Take(2));
+        Assert.Equal(new uint[] { 0, 2 }, Extensions.PatternAt(new byte[] { 1, 2, 1, 2 }, new byte[] { 1, 2 }));
     }
 
     [Fact]

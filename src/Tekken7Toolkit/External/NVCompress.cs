@@ -41,6 +41,7 @@ namespace Tekken7Toolkit.External
             // stalling on a full pipe.
             var output = nvProcess.StandardOutput.ReadToEnd();
             Console.WriteLine(output);
+            nvProcess.Dispose();
         }
         // Process the files using compressing to dxt1
         public static void GenerateDXT1ForFile(string filePath, string outFile)
