@@ -88,9 +88,9 @@ namespace Tekken7Toolkit.Assistance
                     // The magic is a constant, not read from the file. X2 sets only a minimum
                     // width, so it prints 9E2A83C1; GetBytes orders it C1 83 2A 9E on
                     // little-endian Windows.
-                    code.Append(InsertDefine("magic", 0x9E2A83C1.ToString("X2")));
+                    code.Append(InsertDefine("magic", UassetFile.MAGIC.ToString("X2")));
                     code.Append(" ");
-                    code.AppendLine(InsertComment("AOB: " + Extensions.GetAOBString(BitConverter.GetBytes(0x9E2A83C1)) + "; offset: 0x" + 0x00.ToString("X8")));
+                    code.AppendLine(InsertComment("AOB: " + Extensions.GetAOBString(BitConverter.GetBytes(UassetFile.MAGIC)) + "; offset: 0x" + 0x00.ToString("X8")));
                     // Version pairs the file offset (Key) with the value read there (Value).
                     code.Append(InsertDefine("uasset_version", uassetFile.Version.Value.ToString("X2")));
                     code.Append(" ");
