@@ -154,7 +154,7 @@ namespace Tekken7Toolkit
                 // carriage return.
                 if (i % 255 == 0)
                 {
-                    Console.Write("\r{0} bytes out of {1} bytes scanned   ", (uint)i, (uint)source.Length);
+                    Console.Write("\r{0} bytes out of {1} bytes scanned   ", i, source.Length);
                 }
 
                 if (source.Skip((int)i).Take(pattern.Length).SequenceEqual(pattern))
@@ -291,7 +291,7 @@ namespace Tekken7Toolkit
                     // Try to weed out useless letters or one symbol length strings
                     if (shouldStore)
                     {
-                        ret.Add(new DataPair<uint, string>(cur, Encoding.ASCII.GetString(bytes.ToArray())));
+                        ret.Add(new DataPair<uint, string>(cur, ascii));
 
                         Console.Write("\rFound {0} possible strings   ", ret.Count);
                     }
